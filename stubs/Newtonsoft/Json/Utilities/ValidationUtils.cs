@@ -1,0 +1,13 @@
+// Stand-in for Json.NET's internal ValidationUtils, which BsonObjectId calls and the package does not expose.
+using System;
+
+namespace Newtonsoft.Json.Utilities
+{
+	internal static class ValidationUtils
+	{
+		public static void ArgumentNotNull(object value, string parameterName)
+		{
+			if (value == null) throw new ArgumentNullException(parameterName);
+		}
+	}
+}

@@ -65,9 +65,10 @@ public class deadscript : MonoBehaviour {
 				winpanel.transform.localScale=new Vector2(1f,1f);
 				winpanel.transform.localPosition=new Vector2(0f,0f);
 				Object.DestroyObject(GameObject.FindGameObjectWithTag("gamep"));
-				// Advances the level in memory, capped at maxlevelnum.
+				// Advances the level, capped at maxlevelnum, and saves it so it survives a restart.
 				if(datame.levelnum<datame.maxlevelnum){
 					datame.levelnum ++;
+					PlayerPrefs.SetInt("levelnum",datame.levelnum);
 				}
 			}
 

@@ -22,10 +22,6 @@ public class shopdiaonmd : MonoBehaviour {
     }
 	// Use this for initialization
 	void Start () {
-        // Coins are overwritten and saved at every Start, replacing the earned total.
-        PlayerData.Data.totalcoin = 999999999;
-
-        PlayerData.Save();
         diamondtxt.text = string.Empty + PlayerData.Data.totalcoin;
         pos0 = moveobj.transform.localPosition;
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Reflection.Emit;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -15,7 +16,15 @@ public abstract class GameTest : IDisposable
 
 	protected GameTest()
 	{
-		foreach (var t in new[] { typeof(datame), typeof(ConstData), typeof(table_weapen) }) t.TypeInitializer.Invoke(null, null);
+		// TypeInitializer.Invoke does not run an initialiser twice, so it is called from IL.
+		foreach (var t in new[] { typeof(datame), typeof(ConstData), typeof(table_weapen) })
+		{
+			var init = new DynamicMethod("init", null, Type.EmptyTypes, t.Module, true);
+			var il = init.GetILGenerator();
+			il.Emit(OpCodes.Call, t.TypeInitializer);
+			il.Emit(OpCodes.Ret);
+			init.Invoke(null, null);
+		}
 		typeof(PlayerData).GetField("_data", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		PlayerPrefs.DeleteAll();
 		Engine.Reset();
@@ -60,6 +69,15 @@ public abstract class GameTest : IDisposable
 	protected static GameObject Obj(string name) { return GameObject.Find(name); }
 	protected static T Get<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
 	protected static string Text(string name) { return Get<Text>(name).text; }
+
+	// A direct child, active or not.
+	protected static GameObject Child(string parent, string name)
+	{
+		var t = Obj(parent).transform;
+		for (int i = 0; i < t.childCount; i++)
+			if (t.GetChild(i).name == name) return t.GetChild(i).gameObject;
+		return null;
+	}
 
 	// A board item from its view, placed under things at x, y.
 	protected static GameObject Place(string view, float x, float y)

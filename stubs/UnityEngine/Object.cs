@@ -92,7 +92,7 @@ namespace UnityEngine
 		public GameObject gameObject { get { return go; } }
 		public Transform transform { get { return go.transform; } }
 		public string tag { get { return go.tag; } }
-		public override string name { get { return go.name; } set { go.name = value; } }
+		public override string name { get { return go.name; } }
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
 		public void SendMessage(string methodName) { go.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
@@ -107,7 +107,7 @@ namespace UnityEngine
 		public Vector3 localPosition { get; set; }
 		public Vector3 localScale { get; set; } = new Vector3(1, 1, 1);
 		public Vector3 localEulerAngles { get; set; }
-		public Transform parent { get { return m_parent; } set { SetParent(value); } }
+		public Transform parent { get { return m_parent; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 

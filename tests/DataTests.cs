@@ -1,6 +1,5 @@
 extern alias game;
 using System;
-using System.Reflection;
 using JsonDotNet.Extras.CustomConverters;
 using Newtonsoft.Json;
 using UnityEngine;
@@ -49,7 +48,7 @@ public class DataTests : GameTest
 		PlayerData.Data.totalcoin = 70;
 		PlayerData.Data.AddWeapon(2);
 		PlayerData.Data.AddWeapon(2);
-		typeof(PlayerData).GetField("_data", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		DropCachedSave();
 		Assert.Equal(70, PlayerData.Data.totalcoin);
 		Assert.Equal(new[] { 2 }, PlayerData.Data.weapons);
 		Assert.True(PlayerData.Data.HaveWeapon(2));

@@ -25,10 +25,16 @@ public abstract class GameTest : IDisposable
 			il.Emit(OpCodes.Ret);
 			init.Invoke(null, null);
 		}
-		typeof(PlayerData).GetField("_data", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		DropCachedSave();
 		PlayerPrefs.DeleteAll();
 		Engine.Reset();
 		Console.SetOut(log);
+	}
+
+	// PlayerData reads the save again on its next use.
+	protected static void DropCachedSave()
+	{
+		typeof(PlayerData).GetField("_data", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 	}
 
 	public void Dispose()

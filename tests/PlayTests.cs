@@ -27,6 +27,7 @@ public class PlayTests : GameTest
 		Assert.Equal(new[] { new Vector2(510, 0), new Vector2(690, 0), new Vector2(870, 0) }, Board());
 		Assert.Equal("2", Text("lifeshow"));
 		Assert.Equal("2", Text("atkshow"));
+		Assert.True(Obj("teach0").activeSelf);
 		Assert.Equal(3480f, Obj("coinbankerbtn").transform.position.y);
 	}
 
@@ -195,6 +196,10 @@ public class PlayTests : GameTest
 		Assert.Null(Obj("winp(Clone)"));
 		Assert.Equal("第 2 幕", Text("leveltext"));
 		Assert.Equal(480f, Obj("coinbankerbtn").transform.position.y);
+		Run(3);
+		Engine.Click("startbtn");
+		Run(1.5f);
+		Assert.All(Enumerable.Range(0, 7), i => Assert.Null(Obj("teach" + i)));
 	}
 
 	[Fact]

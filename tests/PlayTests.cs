@@ -113,6 +113,8 @@ public class PlayTests : GameTest
 	[Fact]
 	public void ARedirectorRestartsTheFlightAndIsUsedUp()
 	{
+		// Runs until the turn is over and the next throw can start.
+		void Ready() { for (int i = 0; i < 300 && Get<touchfunc>("touch").aimphase != 0; i++) Engine.Step(1 / 30f); }
 		Play();
 		var mover = Place("moveme", 0, 100);
 		mover.SendMessage("resetforce", 3);
@@ -120,12 +122,22 @@ public class PlayTests : GameTest
 		Assert.Null(Obj("moveme(Clone)"));
 		Assert.InRange(Obj("arroot").transform.GetChild(0).position.x, -80f, 0f);
 		Assert.Equal("throw", Get<AudioSource>("s2").clip.name);
+		Ready();
+		Place("moveme", 0, 100).SendMessage("resetforce", 6);
+		Throw(seconds: 0);
+		for (int i = 0; i < 30 && Obj("moveme(Clone)") != null; i++) Engine.Step(1 / 30f);
+		var weapon = (RectTransform)Obj("arroot").transform.GetChild(0);
+		var from = weapon.anchoredPosition;
+		Engine.Step(1 / 30f);
+		var way = weapon.anchoredPosition - from;
+		Assert.InRange(Math.Atan2(way.y, way.x) * 180 / Math.PI, -136, -134);
+		Ready();
 		var shielded = Place("moveme", 0, 100);
 		shielded.SendMessage("resetforce", 3);
 		shielded.SendMessage("setshield");
-		Run(2);
 		Throw(seconds: 0.6f);
 		Assert.NotNull(Obj("moveme(Clone)"));
+		Assert.InRange(Obj("arroot").transform.GetChild(0).position.x, -80f, 0f);
 	}
 
 	[Fact]

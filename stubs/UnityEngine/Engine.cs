@@ -38,6 +38,19 @@ namespace UnityEngine
 			Input.down.Clear();
 			Input.down.UnionWith(pressed);
 			pressed.Clear();
+			Starts();
+			foreach (var c in Live(true)) Call(c, "FixedUpdate", false, null);
+			Contacts();
+			foreach (var c in Live(true)) Call(c, "Update", false, null);
+			Input.down.Clear();
+			var list = doomed.ToList();
+			doomed.Clear();
+			foreach (var o in list) DestroyNow(o);
+		}
+
+		// Start for components that have not started yet, including those that Start creates.
+		static void Starts()
+		{
 			for (bool any = true; any;)
 			{
 				any = false;
@@ -48,18 +61,13 @@ namespace UnityEngine
 						Call(c, "Start", false, null);
 					}
 			}
-			foreach (var c in Live(true)) Call(c, "FixedUpdate", false, null);
-			Contacts();
-			foreach (var c in Live(true)) Call(c, "Update", false, null);
-			Input.down.Clear();
-			var list = doomed.ToList();
-			doomed.Clear();
-			foreach (var o in list) DestroyNow(o);
 		}
 
-		// Sends the Button's method to its target; false where no such active button exists.
+		// Runs pending Starts, as a button is on screen before it can be pressed, then sends the Button's
+		// method to its target; false where no such active button exists.
 		public static bool Click(string name)
 		{
+			Starts();
 			var b = GameObject.Find(name)?.GetComponent<UI.Button>();
 			if (b == null) return false;
 			b.target.SendMessage(b.method);

@@ -43,13 +43,13 @@ public class forceme : moveElement {
                 force1 = new Vector2(-ConstData.s_weapen.forceSpeed / 0.707f, ConstData.s_weapen.forceSpeed / 0.707f);
                 break;
             case 4:
-                force1 = new Vector2(-ConstData.s_weapen.forceSpeed / 0.707f, 0);
+                force1 = new Vector2(-ConstData.s_weapen.forceSpeed, 0);
                 break;
             case 5:
                 force1 = new Vector2(-ConstData.s_weapen.forceSpeed / 0.707f, -ConstData.s_weapen.forceSpeed / 0.707f);
                 break;
             case 6:
-                force1 = new Vector2(0, -ConstData.s_weapen.forceSpeed / 0.707f);
+                force1 = new Vector2(0, -ConstData.s_weapen.forceSpeed);
                 break;
             case 7:
                 force1 = new Vector2(ConstData.s_weapen.forceSpeed / 0.707f, -ConstData.s_weapen.forceSpeed / 0.707f);

@@ -62,6 +62,7 @@ public class PlayerData {
 	/// </summary>
 	static public void Clean(){
 		_data = new PlayerData();
+		_data.nowdate = DateTime.Now.ToString();
         Save();
 	}
 	

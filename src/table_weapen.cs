@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.IO;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Weapon table read from a CSV text resource into s_datas keyed by weapon id.
@@ -61,16 +62,16 @@ public class table_weapen {
 					data.name				= row[ index++ ];
 					data.desc				= row[ index++ ];
 					data.view				= row[ index++ ];
-                    data.speed               = (float)Convert.ToDouble( row[index++]);
-                    data.forceSpeed          = (float)Convert.ToDouble(row[index++]);
+                    data.speed               = (float)Convert.ToDouble( row[index++], CultureInfo.InvariantCulture);
+                    data.forceSpeed          = (float)Convert.ToDouble(row[index++], CultureInfo.InvariantCulture);
 					data.weaponnum 			= Convert.ToInt32(row[ index++ ]);
                     data.weaponatk0          = Convert.ToInt32(row[index++]);
                     data.weaponatkstep        = Convert.ToInt32(row[index++]);
                     data.weaponlife0        = Convert.ToInt32(row[index++]);
                     data.weaponlifestep    = Convert.ToInt32(row[index++]);
                     // Gravity is stored negated, so a positive value in the table pulls downward.
-                    data.weapongravity        = -(float)Convert.ToDouble(row[index++]);
-                    data.weaponaim           = (float)Convert.ToDouble(row[index++]);
+                    data.weapongravity        = -(float)Convert.ToDouble(row[index++], CultureInfo.InvariantCulture);
+                    data.weaponaim           = (float)Convert.ToDouble(row[index++], CultureInfo.InvariantCulture);
                     data.weaponisget        = Convert.ToInt32(row[index++]) > 0;
 					// 辞書登録
 					if (!s_datas.ContainsKey(data.weaponid))

@@ -53,5 +53,11 @@ public class DataTests : GameTest
 		Assert.Equal(new[] { 2 }, PlayerData.Data.weapons);
 		Assert.True(PlayerData.Data.HaveWeapon(2));
 		Assert.NotEmpty(PlayerData.Data.nowdate);
+		// What is earned after a Clean is kept at the next start.
+		PlayerData.Clean();
+		PlayerData.Data.totalcoin = 5;
+		PlayerData.Save();
+		DropCachedSave();
+		Assert.Equal(5, PlayerData.Data.totalcoin);
 	}
 }

@@ -138,6 +138,16 @@ public class PlayTests : GameTest
 		Throw(seconds: 0.6f);
 		Assert.NotNull(Obj("moveme(Clone)"));
 		Assert.InRange(Obj("arroot").transform.GetChild(0).position.x, -80f, 0f);
+		// Left and down are as fast as right and up.
+		var f = shielded.GetComponent<forceme>();
+		f.resetforce(1);
+		var right = f.force1;
+		f.resetforce(5);
+		Assert.Equal(-right.x, f.force1.x);
+		f.resetforce(3);
+		var up = f.force1;
+		f.resetforce(7);
+		Assert.Equal(-up.y, f.force1.y);
 	}
 
 	[Fact]

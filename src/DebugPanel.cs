@@ -90,8 +90,8 @@ public class DebugPanel : MonoBehaviour
 			DateTime date = DateTime.Parse(PlayerData.Data.nowdate);
 			this.addProperty("首登月份",date.Month,(int v)=>{
 				// Year and day come from the date read at refresh, and the time is reset to
-				// midnight. A day past the new month's length makes the constructor throw.
-				DateTime _date = new DateTime(date.Year,v,date.Day,0,0,0);
+				// midnight. A day past the new month's length becomes its last day.
+				DateTime _date = new DateTime(date.Year,v,Math.Min(date.Day,DateTime.DaysInMonth(date.Year,v)),0,0,0);
 				PlayerData.Data.nowdate = _date.ToString();
 				PlayerData.Save();
 			});

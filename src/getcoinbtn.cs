@@ -24,8 +24,8 @@ public class getcoinbtn : MonoBehaviour {
 			PlayerPrefs.SetString("coinbankertimer",timestr);
 		} 
 		System.TimeSpan dis=System.DateTime.Now - System.DateTime.Parse(timestr);
-		// Elapsed whole seconds. 1 h 2 s gives 3602, which pays 360 × stayfinal.
-		int time=dis.Days*24*60*60+dis.Hours*60*60+dis.Minutes*60+dis.Seconds ;
+		// Elapsed whole seconds. 1 h 2 s gives 3602, which pays 360 × stayfinal; a clock set back gives 0.
+		int time=Mathf.Max(0,dis.Days*24*60*60+dis.Hours*60*60+dis.Minutes*60+dis.Seconds) ;
 		Debug.Log ("coinadder: "+datame.stayfinal+" * " + Mathf.FloorToInt((float)(time/10))+" = "+datame.stayfinal * Mathf.FloorToInt((float)(time/10)));
 		datame.coinbanker += datame.stayfinal * Mathf.FloorToInt((float)(time/10));
 		// Offline earnings cap at stayfinal × coinbankerpara, e.g. 2 × 500 = 1000.

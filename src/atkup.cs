@@ -13,7 +13,7 @@ public class atkup : moveElement {
 			datame.atkbackup+=ConstData.s_weapen.weaponatkstep;	
 
 			GameObject a=Resources.Load <GameObject>("addatkeff");
-			GameObject b=Object.Instantiate(a,this.transform.position,new Quaternion (0f,0f,0f,0f)) as GameObject;
+			GameObject b=Object.Instantiate(a,this.transform.position,new Quaternion (0f,0f,0f,0f));
 			b.transform.SetParent (GameObject.Find ("things").transform);
 			b.transform.localScale=new Vector2(1f,1f);
 

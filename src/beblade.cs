@@ -73,12 +73,12 @@ public class beblade : moveElement {
 					life=Mathf.Max(life,0);
 					mytext.text = "" + life;
 
-					GameObject a=Object.Instantiate(hurteffobj,this.transform.position,new Quaternion (0f,0f,0f,0f)) as GameObject;
+					GameObject a=Object.Instantiate(hurteffobj,this.transform.position,new Quaternion (0f,0f,0f,0f));
 					a.transform.SetParent (GameObject.Find ("things").transform);
 					a.transform.localScale=new Vector2(1f,1f);
 				}
 			} else {
-				GameObject a=Object.Instantiate(blockeffobj,this.transform.position,new Quaternion (0f,0f,0f,0f)) as GameObject;
+				GameObject a=Object.Instantiate(blockeffobj,this.transform.position,new Quaternion (0f,0f,0f,0f));
 				a.transform.SetParent (GameObject.Find ("things").transform);
 				a.transform.localScale=new Vector2(1f,1f);
 			}
@@ -100,12 +100,12 @@ public class beblade : moveElement {
 				datame.slowmotionstarttime=Time.time;
 				GameObject.FindGameObjectWithTag("gamep").SendMessage("shakepicker",1);
 
-				GameObject a=Object.Instantiate(deadeffobj,this.transform.position,new Quaternion (0f,0f,0f,0f)) as GameObject;
+				GameObject a=Object.Instantiate(deadeffobj,this.transform.position,new Quaternion (0f,0f,0f,0f));
 				a.transform.SetParent (GameObject.Find ("things").transform);
 				a.transform.localScale=new Vector2(1f,1f);
 
 				if (multicoin > 0) {
-					GameObject b = Object.Instantiate (coinloadobj, this.transform.position, new Quaternion (0f, 0f, 0f, 0f)) as GameObject;
+					GameObject b = Object.Instantiate (coinloadobj, this.transform.position, new Quaternion (0f, 0f, 0f, 0f));
 					b.transform.SetParent (GameObject.Find ("things").transform);
 					b.transform.localScale = new Vector2 (1f, 1f);
 				}

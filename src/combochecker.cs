@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class combochecker : MonoBehaviour {
 	Animator comboctrl;
-	int combonum=(int) 0;
+	int combonum=0;
 	public Text combotxt;
 	public Animation numanima;
 	int phasenum=0;

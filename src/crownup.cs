@@ -11,7 +11,7 @@ public class crownup : moveElement {
 				datame.atk=999;
 
 			GameObject a=Resources.Load <GameObject>("addatkeff2");
-			GameObject b=Object.Instantiate(a,this.transform.position,new Quaternion (0f,0f,0f,0f)) as GameObject;
+			GameObject b=Object.Instantiate(a,this.transform.position,new Quaternion (0f,0f,0f,0f));
 			b.transform.SetParent (GameObject.Find ("things").transform);
 			b.transform.localScale=new Vector2(1f,1f);
 

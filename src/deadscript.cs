@@ -29,7 +29,7 @@ public class deadscript : MonoBehaviour {
 			lifetxt.text=""+datame.life;
 
 			GameObject a=Resources.Load <GameObject>("addhurteff");
-			GameObject b=Object.Instantiate(a,other.transform.position,new Quaternion (0f,0f,0f,0f)) as GameObject;
+			GameObject b=Object.Instantiate(a,other.transform.position,new Quaternion (0f,0f,0f,0f));
 			b.transform.SetParent(GameObject.Find("things").transform);
 			b.transform.localScale=new Vector2(1f,1f);
 			soundman.SendMessage("playaudio","sanmisan");

@@ -26,8 +26,8 @@ public class getcoinbtn : MonoBehaviour {
 		System.TimeSpan dis=System.DateTime.Now - System.DateTime.Parse(timestr);
 		// Elapsed whole seconds. 1 h 2 s gives 3602, which pays 360 × stayfinal; a clock set back gives 0.
 		int time=Mathf.Max(0,dis.Days*24*60*60+dis.Hours*60*60+dis.Minutes*60+dis.Seconds) ;
-		Debug.Log ("coinadder: "+datame.stayfinal+" * " + Mathf.FloorToInt((float)(time/10))+" = "+datame.stayfinal * Mathf.FloorToInt((float)(time/10)));
-		datame.coinbanker += datame.stayfinal * Mathf.FloorToInt((float)(time/10));
+		Debug.Log ("coinadder: "+datame.stayfinal+" * " + Mathf.FloorToInt(time/10)+" = "+datame.stayfinal * Mathf.FloorToInt(time/10));
+		datame.coinbanker += datame.stayfinal * Mathf.FloorToInt(time/10);
 		// Offline earnings cap at stayfinal × coinbankerpara, e.g. 2 × 500 = 1000.
 		datame.coinbanker=Mathf.Min(datame.coinbanker,datame.stayfinal*datame.coinbankerpara);
 		PlayerPrefs.SetInt("coinbanker",datame.coinbanker);

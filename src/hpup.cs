@@ -11,7 +11,7 @@ public class hpup : moveElement {
 			datame.life+=ConstData.s_weapen.weaponlifestep;
 
 			GameObject a=Resources.Load <GameObject>("addhpeff");
-			GameObject b=Object.Instantiate(a,this.transform.position,new Quaternion (0f,0f,0f,0f)) as GameObject;
+			GameObject b=Object.Instantiate(a,this.transform.position,new Quaternion (0f,0f,0f,0f));
 			b.transform.SetParent (GameObject.Find ("things").transform);
 			b.transform.localScale=new Vector2(1f,1f);
 

@@ -164,7 +164,7 @@ public class touchfunc : RTBase,IPointerUpHandler,IDragHandler,IPointerDownHandl
 					mybasewepon=mytempobj.AddComponent<baseWeapon>();
 				mybasewepon.RT.SetParent(m_arRoot);
 				mybasewepon.RT.localScale = Vector2.one;
-				mybasewepon.RT.anchoredPosition =new Vector2((float)datame.posbladex,(float)datame.posbladey);
+				mybasewepon.RT.anchoredPosition =new Vector2(datame.posbladex,datame.posbladey);
 				mybasewepon.SetData(ConstData.s_weapen,x,y);
 				// Each extra weapon leaves at 90 percent of the previous speed, so the third one
 				// is at 0.81 of full.

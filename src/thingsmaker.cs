@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using System.Collections.Generic;
 
 /// <summary>
 /// Builds board columns from the level file; each record there is four comma-separated fields:
@@ -43,8 +42,6 @@ public class thingsmaker : MonoBehaviour {
 	private GameObject guoobj;
 	private GameObject katanaobj;
 	private GameObject brickobj;
-
-	static Dictionary<string, int> ki;
 
 	//数组合成关卡，有碰撞的物体单独合成
 

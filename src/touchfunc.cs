@@ -196,11 +196,11 @@ public class touchfunc : RTBase,IPointerUpHandler,IDragHandler,IPointerDownHandl
 				Debug.Log("win!!!");
 				deadbtn=true;
 				Time.timeScale=1;
-				GameObject dord=Resources.Load<GameObject>("winp");
-				GameObject victorypref= Instantiate(dord);
-				victorypref.transform.SetParent(GameObject.Find("stage").transform);//设置父物体
-				victorypref.transform.localScale=new Vector2(1,1);
-				victorypref.transform.localPosition=new Vector2(0,0);
+				GameObject winpref=Resources.Load<GameObject>("winp");
+				GameObject winpanel= Instantiate(winpref);
+				winpanel.transform.SetParent(GameObject.Find("stage").transform);//设置父物体
+				winpanel.transform.localScale=new Vector2(1,1);
+				winpanel.transform.localPosition=new Vector2(0,0);
 				DestroyObject(GameObject.FindGameObjectWithTag("gamep"));
 				// The level number only advances up to maxlevelnum, and it is saved so it survives
 				// a restart.
